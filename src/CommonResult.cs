@@ -1,4 +1,3 @@
-using Torrozo.Core.Common;
 using System;
 
 namespace ZenviNo

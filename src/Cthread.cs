@@ -1,10 +1,7 @@
 namespace ZenviNo
 {
-    using BSVision;
     using Controls;
     using HalconDotNet;
-    using HKVision;
-    using MVVision;
     using System;
     using System.Data;
     using System.Drawing;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZenviNo.Mmodel;
-using Torrozo.Core.Common;
 
 using System.Windows.Forms;
 using halcon = HalconDotNet;

@@ -1,9 +1,5 @@
 namespace ZenviNo
 {
-    using BHapi;
-    using GlobalDataDefine;
-    using OperatorTool;
-    using Tool;
     using System;
     using System.Collections.Generic;
     using System.Drawing;

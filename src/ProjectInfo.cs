@@ -1,0 +1,11 @@
+using System;
+
+namespace ZenviNo
+{
+    [Serializable]
+    public class ProjectInfo
+    {
+        public int ProjectID;
+        public string ProjectName;
+    }
+}

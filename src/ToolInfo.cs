@@ -1,0 +1,7 @@
+namespace ZenviNo
+{
+    public class ToolInfo
+    {
+        public string toolName;
+    }
+}

@@ -1,0 +1,114 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using ZenviNo;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace VisionCore.Tests
+{
+    /// <summary>
+    /// Starts the program once, as Program.Main does, on its own UI thread, runs test steps there,
+    /// and answers the modal dialogs that a step opens. A dialog that no test asked for is closed
+    /// and fails the step.
+    /// </summary>
+    internal static class Ui
+    {
+        public static readonly string Root = Path.Combine(Path.GetTempPath(), "VisionCoreTests" + Guid.NewGuid().ToString("N"));
+        public static UI_Main Main;
+        private static readonly Queue<KeyValuePair<Type, Action<Form>>> answers = new Queue<KeyValuePair<Type, Action<Form>>>();
+        private static readonly List<string> unexpected = new List<string>();
+        private static readonly Type[] dialogs = { typeof(UI_MessageBox), typeof(UI_IntputMessage), typeof(UI_ConfirmBox), typeof(UI_JobInfo) };
+
+        private static void Start()
+        {
+            if (Main != null) return;
+            Directory.CreateDirectory(Root);
+            Configuration.Systempath = Root;
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(() =>
+            {
+                UI_Main main = Program.Start();
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) => AnswerDialogs();
+                timer.Start();
+                main.Shown += (s, e) => { Main = main; ready.Set(); };
+                Application.Run(main);
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            ready.WaitOne(60000);
+        }
+
+        /// <summary> Queues the answer for the next visible dialog of type T. </summary>
+        public static void Answer<T>(Action<T> answer) where T : Form
+        {
+            lock (answers) answers.Enqueue(new KeyValuePair<Type, Action<Form>>(typeof(T), f => answer((T)f)));
+        }
+
+        public static void Input(string text)
+        {
+            Answer<UI_IntputMessage>(f => { f.txt_input.TextStr = text; f.btn_confirm.PerformClick(); });
+        }
+
+        private static void AnswerDialogs()
+        {
+            Form open = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && dialogs.Contains(f.GetType()));
+            if (open == null) return;
+            Action<Form> answer = null;
+            lock (answers)
+            {
+                if (answers.Count > 0 && answers.Peek().Key == open.GetType()) answer = answers.Dequeue().Value;
+            }
+            if (answer != null) answer(open);
+            else
+            {
+                lock (unexpected) unexpected.Add(open.GetType().Name + ": " + open.Controls.OfType<Label>().Select(l => l.Text).FirstOrDefault());
+                open.Close();
+            }
+        }
+
+        /// <summary> Runs a step on the UI thread; fails when a queued dialog did not open or another did. </summary>
+        public static void Run(Action step)
+        {
+            Start();
+            Exception error = null;
+            Main.Invoke(new Action(() =>
+            {
+                try { step(); }
+                catch (Exception ex) { error = ex; }
+            }));
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+            string left;
+            lock (answers) { left = string.Join(", ", answers.Select(a => a.Key.Name)); answers.Clear(); }
+            string extra;
+            lock (unexpected) { extra = string.Join(", ", unexpected); unexpected.Clear(); }
+            Assert.True(left.Length == 0, "dialogs not shown: " + left);
+            Assert.True(extra.Length == 0, "unexpected dialogs: " + extra);
+        }
+
+        public static T Get<T>(Func<T> read)
+        {
+            T value = default(T);
+            Run(() => value = read());
+            return value;
+        }
+
+        /// <summary> Waits, off the UI thread, until the condition read on the UI thread holds. </summary>
+        public static void WaitFor(Func<bool> condition, int timeoutMs = 10000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!Get(condition))
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Thread.Sleep(50);
+            }
+        }
+    }
+}
