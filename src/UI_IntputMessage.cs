@@ -39,7 +39,9 @@ namespace ZenviNo
 
         private void UI_IntputMessage_VisibleChanged(object sender, EventArgs e)
         {
-            if (Visible) confirmed = false;
+            if (!Visible) return;
+            confirmed = false;
+            ActiveControl = txt_input;
         }
 
         private void btn_confirm_Click(object sender, EventArgs e)

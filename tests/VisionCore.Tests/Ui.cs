@@ -23,13 +23,13 @@ namespace VisionCore.Tests
         public static UI_Main Main;
         private static readonly Queue<KeyValuePair<Type, Action<Form>>> answers = new Queue<KeyValuePair<Type, Action<Form>>>();
         private static readonly List<string> unexpected = new List<string>();
-        private static readonly Type[] dialogs = { typeof(UI_MessageBox), typeof(UI_IntputMessage), typeof(UI_ConfirmBox), typeof(UI_JobInfo) };
 
         private static void Start()
         {
             if (Main != null) return;
             Directory.CreateDirectory(Root);
             Configuration.Systempath = Root;
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(() =>
             {
@@ -57,14 +57,55 @@ namespace VisionCore.Tests
             Answer<UI_IntputMessage>(f => { f.txt_input.TextStr = text; f.btn_confirm.PerformClick(); });
         }
 
+        /// <summary> Creates a job through 新建流程, first making a scheme when there is none. </summary>
+        public static Cthread NewJob(string name)
+        {
+            if (Get(() => Project.Instance.L_engineList.Count == 0))
+            {
+                Answer<UI_MessageBox>(f => f.Close());
+                Input("方案1");
+                Run(() => ClickTool("新建流程"));
+            }
+            Input(name);
+            Run(() => ClickTool("新建流程"));
+            return Get(() => Cthread.FindJobByName(name));
+        }
+
+        /// <summary> Clicks the tool box's tool strip button with this text. </summary>
+        public static void ClickTool(string text)
+        {
+            UI_Tool.M_instance.Controls.Find("toolStrip1", true).OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == text).PerformClick();
+        }
+
+        /// <summary> Raises a protected event method (OnDragDrop, OnMouseDoubleClick ...) as the control would. </summary>
+        public static void Raise(Control control, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { e });
+        }
+
+        /// <summary> Writes a blank image of this size. </summary>
+        public static string Image(string name, int width, int height)
+        {
+            string path = Path.Combine(Root, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(width, height)) bmp.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            return path;
+        }
+
+        /// <summary> The messages in UI_Out, newest last. </summary>
+        public static List<ListViewItem> Output()
+        {
+            return Get(() => UI_Out.M_instance.lvw_out.Items.Cast<ListViewItem>().ToList());
+        }
+
         private static void AnswerDialogs()
         {
-            Form open = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && dialogs.Contains(f.GetType()));
+            Form open = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
             if (open == null) return;
             Action<Form> answer = null;
             lock (answers)
             {
-                if (answers.Count > 0 && answers.Peek().Key == open.GetType()) answer = answers.Dequeue().Value;
+                if (answers.Count > 0 && answers.Peek().Key.IsInstanceOfType(open)) answer = answers.Dequeue().Value;
             }
             if (answer != null) answer(open);
             else
