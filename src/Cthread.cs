@@ -61,7 +61,7 @@ namespace ZenviNo
         public List<ToolBase> L_toolList = new List<ToolBase>();
 
         /// <summary> 是否显示 </summary>
-        public bool ShowNode = false;
+        public bool ShowNode = true;
 
         /// <summary> 双击打开时，修改前的名称备份 </summary>
         public string nodeTextBeforeEdit = string.Empty;
@@ -2668,6 +2668,7 @@ namespace ZenviNo
                 }
                 job.m_ThreadStatus = false;
                 Project.Instance.curEngine.L_jobList.Add(job);
+                job.CreateThread();
 
                 // 添加树型控件
                 System.Windows.Forms.TreeView tvw_job = new System.Windows.Forms.TreeView();

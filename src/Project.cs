@@ -190,6 +190,7 @@ namespace ZenviNo
                         for (int i = 0; i < Instance.L_engineList[0].L_jobList.Count; i++)
                         {
                             Cthread.InportJob(Instance.curEngine.L_jobList[i]);
+                            Instance.curEngine.L_jobList[i].CreateThread();
                         }
                     }
                     UI_EnginManager.Instance.cbx_engineList.Items.Clear();

@@ -14,24 +14,23 @@ namespace VisionCore.Tests
             return Cthread.GetJobTree(job);
         }
 
-        private static string[] Names(string job)
+        internal static string[] Names(string job)
         {
             return Ui.Get(() => Tree(job).Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
         }
 
-        private static string[] ToolNames(string job)
+        internal static string[] ToolNames(string job)
         {
             return Ui.Get(() => Cthread.FindJobByName(job).L_toolList.Select(t => t.ModuleParam.ModuleName).ToArray());
         }
 
         /// <summary> Sets the first tool's source and path through its settings form, opened by a double-click. </summary>
-        private static void SetSource(string job, string mode, string path)
+        internal static void SetSource(string job, string mode, string path)
         {
             Ui.Answer<UI_Base>(f =>
             {
                 ((RadioButton)f.Controls[mode]).Checked = true;
                 f.Controls["txt_path"].Text = path;
-                f.Controls["btn_confirm"].PerformLayout();
                 ((Button)f.Controls["btn_confirm"]).PerformClick();
             });
             DoubleClickFirstTool(job);
@@ -46,14 +45,6 @@ namespace VisionCore.Tests
                 Point p = new Point(node.Bounds.X + 5, node.Bounds.Y + node.Bounds.Height / 2);
                 Ui.Raise(Tree(job), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, p.X, p.Y, 0));
             });
-        }
-
-        private static ListViewItem RunOnce(string job)
-        {
-            int before = Ui.Output().Count;
-            Ui.Run(() => UI_Job.M_instance.btn_runOnce.PerformClick());
-            Ui.WaitFor(() => UI_Out.M_instance.lvw_out.Items.Cast<ListViewItem>().Skip(before).Any(i => i.SubItems[1].Text.Contains("流程 [" + job + "] 运行")));
-            return Ui.Output().Skip(before).Last(i => i.SubItems[1].Text.StartsWith("流程 [" + job + "] 运行"));
         }
 
         private static object Output(string job, string name)
@@ -121,7 +112,7 @@ namespace VisionCore.Tests
             string file = Ui.Image("run.png", 40, 30);
             Ui.NewJob("运行流程");
             SetSource("运行流程", "rbt_file", file);
-            ListViewItem result = RunOnce("运行流程");
+            ListViewItem result = Ui.RunOnce("运行流程");
             Assert.Contains("运行成功，耗时：", result.SubItems[1].Text);
             Assert.Equal(Color.Black, result.ForeColor);
             Assert.Equal(40, Output("运行流程", "图像宽度"));
@@ -136,11 +127,11 @@ namespace VisionCore.Tests
             Ui.Image(System.IO.Path.Combine("folder", "2.png"), 22, 5);
             Ui.NewJob("文件夹流程");
             SetSource("文件夹流程", "rbt_directory", dir);
-            RunOnce("文件夹流程");
+            Ui.RunOnce("文件夹流程");
             Assert.Equal(11, Output("文件夹流程", "图像宽度"));
-            RunOnce("文件夹流程");
+            Ui.RunOnce("文件夹流程");
             Assert.Equal(22, Output("文件夹流程", "图像宽度"));
-            RunOnce("文件夹流程");
+            Ui.RunOnce("文件夹流程");
             Assert.Equal(11, Output("文件夹流程", "图像宽度"));
         }
 
@@ -149,11 +140,11 @@ namespace VisionCore.Tests
         {
             Ui.NewJob("失败流程");
             SetSource("失败流程", "rbt_file", "");
-            ListViewItem result = RunOnce("失败流程");
+            ListViewItem result = Ui.RunOnce("失败流程");
             Assert.Contains("运行失败", result.SubItems[1].Text);
             Assert.Equal(Color.Red, result.ForeColor);
             SetSource("失败流程", "rbt_file", System.IO.Path.Combine(Ui.Root, "none.png"));
-            Assert.Contains("运行失败", RunOnce("失败流程").SubItems[1].Text);
+            Assert.Contains("运行失败", Ui.RunOnce("失败流程").SubItems[1].Text);
         }
     }
 }

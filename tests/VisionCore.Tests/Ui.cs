@@ -71,6 +71,51 @@ namespace VisionCore.Tests
             return Get(() => Cthread.FindJobByName(name));
         }
 
+        /// <summary> Empties the project and its panes, as a start with no project file leaves them. </summary>
+        public static void Fresh()
+        {
+            Run(() =>
+            {
+                Project.Instance = new Project();
+                UI_EnginManager.Instance.cbx_engineList.Items.Clear();
+                UI_Job.M_instance.tbc_jobs.TabPages.Clear();
+            });
+        }
+
+        /// <summary> Closes the next message box and keeps its text in Messages. </summary>
+        public static void Dismiss()
+        {
+            Answer<UI_MessageBox>(f => { Messages.Add(f.lbl_msg.Text); f.Close(); });
+        }
+
+        public static readonly List<string> Messages = new List<string>();
+
+        /// <summary> Answers the next open or save file dialog with this path. </summary>
+        public static void FileDialog(string path)
+        {
+            Answer<Form>(f =>
+            {
+                f.Controls.OfType<ComboBox>().ElementAt(1).Text = path;
+                f.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            });
+        }
+
+        /// <summary> Clicks the main window's menu item with this text. </summary>
+        public static void Menu(string text)
+        {
+            Main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).Single(i => i.Text == text).PerformClick();
+        }
+
+        /// <summary> Runs the selected job once and returns the output line that tells its result. </summary>
+        public static ListViewItem RunOnce(string job)
+        {
+            int before = Output().Count;
+            Run(() => UI_Job.M_instance.btn_runOnce.PerformClick());
+            Func<ListViewItem, bool> result = i => i.SubItems[1].Text.StartsWith("流程 [" + job + "] 运行");
+            WaitFor(() => UI_Out.M_instance.lvw_out.Items.Cast<ListViewItem>().Skip(before).Any(result));
+            return Output().Skip(before).Last(result);
+        }
+
         /// <summary> Clicks the tool box's tool strip button with this text. </summary>
         public static void ClickTool(string text)
         {
