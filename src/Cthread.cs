@@ -978,7 +978,7 @@ namespace ZenviNo
                     if (moveNode.Level == 0)
                     {
                         moveNode.Remove();
-                        GetJobTree(jobName).Nodes.Insert(L_toolList.Count, moveNode);
+                        GetJobTree(jobName).Nodes.Add(moveNode);
 
                         for (int i = 0; i < L_toolList.Count; i++)
                         {
@@ -1592,6 +1592,7 @@ namespace ZenviNo
                 recordElapseTime = 0;
                 foreach (ToolBase tool in L_toolList)
                 {
+                    if (!tool.ModuleParam.IsUse) continue;
                     //这里采集图像的 运行不会改变像素标定的参数--通过了工具中增加的运行方式项，控制采集图像的行为
                     if (tool.ModuleParam.PluginName == "采集图像")
                     {
@@ -1682,6 +1683,7 @@ namespace ZenviNo
                     recordElapseTime = 0;
                     foreach (ToolBase tool in L_toolList)
                     {
+                        if (!tool.ModuleParam.IsUse) continue;
                         //根据节点类型，调用其 核心处理方法
                         jobRunStatu = tool.ExeModule();
                         if (tool.ModuleParam.PluginName == "采集图像")
@@ -1865,6 +1867,7 @@ namespace ZenviNo
                     //判断输入的工具名是否重复
                     if (L_toolList[i].ModuleParam.ModuleName == labelText)
                     {
+                        e.CancelEdit = true;
                         ((TreeView)sender).SelectedNode.Text = nodeTextBeforeEdit;
                         Application.DoEvents();
                         UI_MessageBox.Instance.MessageBoxShow("\r\n已存在此名称的工具，工具名不可重复", TipType.Tip);
@@ -2034,7 +2037,7 @@ namespace ZenviNo
                     Application.DoEvents();
                     if (compelted)
                     {
-                        Thread thread = new Thread(() =>
+                        ThreadStart thread = () =>
                         {
                             ToolStripItem tsItem = ((ToolStripMenuItem)rightClickMenu.Items[1]).DropDownItems.Add("图像处理");
                             tsItem.BackColor = Color.White;
@@ -2129,9 +2132,9 @@ namespace ZenviNo
                             tsItem.Click += new EventHandler(InsertTool);
                             tsItem = ((ToolStripMenuItem)rightClickMenu.Items[1]).DropDownItems.Add("3D 检测");
                             tsItem.BackColor = Color.White;
-                        });
-                        thread.IsBackground = true;
-                        thread.Start();
+                        };
+                        //菜单只能在界面线程中修改
+                        GetJobTree().BeginInvoke(thread);
                     }
                 }
             }

@@ -17,7 +17,7 @@ namespace ZenviNo
 
         private void InitializeComponent()
         {
-            this.tbc_jobs = new System.Windows.Forms.TabControl();
+            this.tbc_jobs = new ZenviNo.JobTabControl();
             this.panel1 = new System.Windows.Forms.Panel();
             this.btn_runOnce = new System.Windows.Forms.Button();
             this.btn_runLoop = new System.Windows.Forms.Button();
@@ -73,7 +73,7 @@ namespace ZenviNo
         #endregion
 
         private System.Windows.Forms.Panel panel1;
-        public System.Windows.Forms.TabControl tbc_jobs;
+        public ZenviNo.JobTabControl tbc_jobs;
         public System.Windows.Forms.Button btn_runOnce;
         public System.Windows.Forms.Button btn_runLoop;
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace ZenviNo
@@ -35,6 +36,22 @@ namespace ZenviNo
         private void btn_runLoop_Click(object sender, EventArgs e)
         {
             Cthread.RunJob();
+        }
+    }
+
+    /// <summary>
+    /// 流程标签控件：Mono 的 TabControl 在清空标签页、焦点移动时仍按旧的选中序号取标签页而出错，此时跳过
+    /// </summary>
+    public class JobTabControl : TabControl
+    {
+        protected override void OnEnter(EventArgs e)
+        {
+            if (SelectedIndex < TabCount) base.OnEnter(e);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            if (SelectedIndex < TabCount) base.OnLeave(e);
         }
     }
 }

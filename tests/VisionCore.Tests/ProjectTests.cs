@@ -106,7 +106,7 @@ namespace VisionCore.Tests
             Ui.Dismiss();
             Ui.Run(() => Ui.ClickTool("删除流程"));
             Assert.Contains("正在运行", Ui.Messages.Last());
-            Ui.Run(() => UI_Job.M_instance.btn_runLoop.PerformClick());
+            Ui.StopLoop();
             Ui.Answer<UI_ConfirmBox>(f => f.btn_yes.PerformClick());
             Ui.Run(() => Ui.ClickTool("删除流程"));
             Assert.Empty(Tabs());

@@ -33,6 +33,8 @@ namespace VisionCore.Tests
             ManualResetEvent ready = new ManualResetEvent(false);
             Thread thread = new Thread(() =>
             {
+                Application.SetUnhandledExceptionMode(UnhandledExceptionMode.CatchException);
+                Application.ThreadException += (s, e) => { lock (unexpected) unexpected.Add(e.Exception.ToString()); };
                 UI_Main main = Program.Start();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += (s, e) => AnswerDialogs();
@@ -116,6 +118,19 @@ namespace VisionCore.Tests
             return Output().Skip(before).Last(result);
         }
 
+        /// <summary> Clicks 停止运行 and waits until the job's last run has ended (no more output). </summary>
+        public static void StopLoop()
+        {
+            Run(() => UI_Job.M_instance.btn_runLoop.PerformClick());
+            int count;
+            do
+            {
+                count = Output().Count;
+                Thread.Sleep(500);
+            }
+            while (Output().Count != count);
+        }
+
         /// <summary> Clicks the tool box's tool strip button with this text. </summary>
         public static void ClickTool(string text)
         {
@@ -161,7 +176,7 @@ namespace VisionCore.Tests
         }
 
         /// <summary> Runs a step on the UI thread; fails when a queued dialog did not open or another did. </summary>
-        public static void Run(Action step)
+        public static void Run(Action step, bool checkDialogs = true)
         {
             Start();
             Exception error = null;
@@ -171,6 +186,7 @@ namespace VisionCore.Tests
                 catch (Exception ex) { error = ex; }
             }));
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+            if (!checkDialogs) return;
             string left;
             lock (answers) { left = string.Join(", ", answers.Select(a => a.Key.Name)); answers.Clear(); }
             string extra;
@@ -182,7 +198,7 @@ namespace VisionCore.Tests
         public static T Get<T>(Func<T> read)
         {
             T value = default(T);
-            Run(() => value = read());
+            Run(() => value = read(), false);
             return value;
         }
 
