@@ -80,14 +80,7 @@ namespace VisionCore.Tests
         public void DraggingCamerOntoJobInsertsItWhereDropped()
         {
             Ui.NewJob("拖放流程");
-            Ui.Run(() =>
-            {
-                TreeView tree = Tree("拖放流程");
-                UI_Tool.m_DragNode = UI_Tool.M_instance.tvw_tools.Nodes[0].Nodes[0];
-                UI_Tool.m_MoveTo = (MoveTreeView)100;
-                Point screen = tree.PointToScreen(new Point(tree.Nodes[0].Bounds.X + 5, tree.Nodes[0].Bounds.Y));
-                Ui.Raise(tree, "OnDragDrop", new DragEventArgs(new DataObject(UI_Tool.m_DragNode), 0, screen.X, screen.Y, DragDropEffects.Move, DragDropEffects.Move));
-            });
+            Ui.Run(() => Ui.DropCamer("拖放流程", tree => new Point(tree.Nodes[0].Bounds.X + 5, tree.Nodes[0].Bounds.Y)));
             Assert.Equal(new[] { "采集图像_1", "采集图像" }, Names("拖放流程"));
             Assert.Equal(new[] { "采集图像_1", "采集图像" }, ToolNames("拖放流程"));
         }

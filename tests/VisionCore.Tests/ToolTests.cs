@@ -23,14 +23,7 @@ namespace VisionCore.Tests
             Ui.NewJob(job);
             CamerPluginTests.SetSource(job, "rbt_file", Ui.Image("t.png", 16, 8));
             for (int i = 0; i < 2; i++)
-                Ui.Run(() =>
-                {
-                    TreeView tree = Tree(job);
-                    UI_Tool.m_DragNode = UI_Tool.M_instance.tvw_tools.Nodes[0].Nodes[0];
-                    UI_Tool.m_MoveTo = (MoveTreeView)100;
-                    Point screen = tree.PointToScreen(new Point(5, tree.Nodes[tree.Nodes.Count - 1].Bounds.Bottom + 5));
-                    Ui.Raise(tree, "OnDragDrop", new DragEventArgs(new DataObject(UI_Tool.m_DragNode), 0, screen.X, screen.Y, DragDropEffects.Move, DragDropEffects.Move));
-                });
+                Ui.Run(() => Ui.DropCamer(job, tree => new Point(5, tree.Nodes[tree.Nodes.Count - 1].Bounds.Bottom + 5)));
             Assert.Equal(new[] { "采集图像", "采集图像_1", "采集图像_2" }, Order(job));
             return job;
         }
@@ -125,18 +118,11 @@ namespace VisionCore.Tests
             ThreeTools("移动流程");
             Ui.Run(() =>
             {
-                TreeView tree = Tree("移动流程");
                 UI_Tool.m_DragNode = null;
-                Point screen = tree.PointToScreen(new Point(tree.Nodes[0].Bounds.X + 5, tree.Nodes[0].Bounds.Y + 5));
-                Ui.Raise(tree, "OnDragDrop", new DragEventArgs(new DataObject(tree.Nodes[2]), 0, screen.X, screen.Y, DragDropEffects.Move, DragDropEffects.Move));
+                Ui.Drop("移动流程", Tree("移动流程").Nodes[2], tree => new Point(tree.Nodes[0].Bounds.X + 5, tree.Nodes[0].Bounds.Y + 5));
             });
             Assert.Equal(new[] { "采集图像_2", "采集图像", "采集图像_1" }, Order("移动流程"));
-            Ui.Run(() =>
-            {
-                TreeView tree = Tree("移动流程");
-                Point screen = tree.PointToScreen(new Point(5, tree.Nodes[2].Bounds.Bottom + 20));
-                Ui.Raise(tree, "OnDragDrop", new DragEventArgs(new DataObject(tree.Nodes[0]), 0, screen.X, screen.Y, DragDropEffects.Move, DragDropEffects.Move));
-            });
+            Ui.Run(() => Ui.Drop("移动流程", Tree("移动流程").Nodes[0], tree => new Point(5, tree.Nodes[2].Bounds.Bottom + 20)));
             Assert.Equal(new[] { "采集图像", "采集图像_1", "采集图像_2" }, Order("移动流程"));
         }
 

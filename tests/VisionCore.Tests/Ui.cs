@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Runtime.ExceptionServices;
@@ -141,6 +142,22 @@ namespace VisionCore.Tests
         public static void Raise(Control control, string method, EventArgs e)
         {
             typeof(Control).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { e });
+        }
+
+        /// <summary> Drops this node on the job tree at a point of the tree, as a drag would end. </summary>
+        public static void Drop(string job, TreeNode node, Func<TreeView, Point> at)
+        {
+            TreeView tree = Cthread.GetJobTree(job);
+            Point screen = tree.PointToScreen(at(tree));
+            Raise(tree, "OnDragDrop", new DragEventArgs(new DataObject(node), 0, screen.X, screen.Y, DragDropEffects.Move, DragDropEffects.Move));
+        }
+
+        /// <summary> Drags 采集图像 from the tool box onto the job tree. </summary>
+        public static void DropCamer(string job, Func<TreeView, Point> at)
+        {
+            UI_Tool.m_DragNode = UI_Tool.M_instance.tvw_tools.Nodes[0].Nodes[0];
+            UI_Tool.m_MoveTo = (MoveTreeView)100;
+            Drop(job, UI_Tool.m_DragNode, at);
         }
 
         /// <summary> Writes a blank image of this size. </summary>
