@@ -17,7 +17,7 @@ namespace ZenviNo
 
         static UI_ImageWin()
         {
-            Solution.CShow = (jobName, image) => Cthread.FindJobByName(jobName).GetImageWindowControl().DispImage(image);
+            Solution.CShow = (jobName, image) => Project.Instance.curEngine.FindJobByName(jobName)?.GetImageWindowControl().DispImage(image);
             Solution.Show = (index, image) => M_instance.DispImage(image);
             Solution.Showstr = (index, color, str) => M_instance.DispResult(color, str);
         }
