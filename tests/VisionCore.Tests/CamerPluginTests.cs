@@ -9,14 +9,9 @@ namespace VisionCore.Tests
     /// <summary> The 采集图像 plug-in: listed in the tool box, added to jobs, set and run. </summary>
     public class CamerPluginTests
     {
-        private static TreeView Tree(string job)
-        {
-            return Cthread.GetJobTree(job);
-        }
-
         internal static string[] Names(string job)
         {
-            return Ui.Get(() => Tree(job).Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+            return Ui.Get(() => Cthread.GetJobTree(job).Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
         }
 
         internal static string[] ToolNames(string job)
@@ -40,10 +35,10 @@ namespace VisionCore.Tests
         {
             Ui.Run(() =>
             {
-                TreeNode node = Tree(job).Nodes[0];
-                Tree(job).SelectedNode = node;
+                TreeNode node = Cthread.GetJobTree(job).Nodes[0];
+                Cthread.GetJobTree(job).SelectedNode = node;
                 Point p = new Point(node.Bounds.X + 5, node.Bounds.Y + node.Bounds.Height / 2);
-                Ui.Raise(Tree(job), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, p.X, p.Y, 0));
+                Ui.Raise(Cthread.GetJobTree(job), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, p.X, p.Y, 0));
             });
         }
 

@@ -11,11 +11,6 @@ namespace VisionCore.Tests
     /// <summary> Tool editing in a job tree, running, and the output lookups. </summary>
     public class ToolTests
     {
-        private static TreeView Tree(string job)
-        {
-            return Cthread.GetJobTree(job);
-        }
-
         /// <summary> A fresh job of three 采集图像 tools; the first reads an image. </summary>
         private static string ThreeTools(string job)
         {
@@ -46,7 +41,7 @@ namespace VisionCore.Tests
 
         private static void RightClick(string job, int node)
         {
-            TreeView tree = Tree(job);
+            TreeView tree = Cthread.GetJobTree(job);
             tree.SelectedNode = tree.Nodes[node];
             Rectangle b = tree.Nodes[node].Bounds;
             Ui.Raise(tree, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, b.X + 5, b.Y + 5, 0));
@@ -71,10 +66,10 @@ namespace VisionCore.Tests
             ThreeTools("禁用流程");
             Menu("禁用流程", 1, "禁用");
             Assert.False(Tool("禁用流程", 1).ModuleParam.IsUse);
-            Assert.Equal(Color.DarkGray, Ui.Get(() => Tree("禁用流程").Nodes[1].ForeColor));
+            Assert.Equal(Color.DarkGray, Ui.Get(() => Cthread.GetJobTree("禁用流程").Nodes[1].ForeColor));
             Menu("禁用流程", 1, "启用");
             Assert.True(Tool("禁用流程", 1).ModuleParam.IsUse);
-            Assert.Equal(Color.Black, Ui.Get(() => Tree("禁用流程").Nodes[1].ForeColor));
+            Assert.Equal(Color.Black, Ui.Get(() => Cthread.GetJobTree("禁用流程").Nodes[1].ForeColor));
             Menu("禁用流程", 0, "禁用全部");
             Assert.All(Ui.Get(() => Cthread.FindJobByName("禁用流程").L_toolList), t => Assert.False(t.ModuleParam.IsUse));
             Menu("禁用流程", 0, "启用全部");
@@ -119,10 +114,10 @@ namespace VisionCore.Tests
             Ui.Run(() =>
             {
                 UI_Tool.m_DragNode = null;
-                Ui.Drop("移动流程", Tree("移动流程").Nodes[2], tree => new Point(tree.Nodes[0].Bounds.X + 5, tree.Nodes[0].Bounds.Y + 5));
+                Ui.Drop("移动流程", Cthread.GetJobTree("移动流程").Nodes[2], tree => new Point(tree.Nodes[0].Bounds.X + 5, tree.Nodes[0].Bounds.Y + 5));
             });
             Assert.Equal(new[] { "采集图像_2", "采集图像", "采集图像_1" }, Order("移动流程"));
-            Ui.Run(() => Ui.Drop("移动流程", Tree("移动流程").Nodes[0], tree => new Point(5, tree.Nodes[2].Bounds.Bottom + 20)));
+            Ui.Run(() => Ui.Drop("移动流程", Cthread.GetJobTree("移动流程").Nodes[0], tree => new Point(5, tree.Nodes[2].Bounds.Bottom + 20)));
             Assert.Equal(new[] { "采集图像", "采集图像_1", "采集图像_2" }, Order("移动流程"));
         }
 
@@ -132,7 +127,7 @@ namespace VisionCore.Tests
             ThreeTools("改名流程");
             Func<string, Action> rename = label => () =>
             {
-                TreeView tree = Tree("改名流程");
+                TreeView tree = Cthread.GetJobTree("改名流程");
                 TextBox editor = tree.Controls.OfType<TextBox>().Single();
                 editor.Text = label;
                 tree.SelectedNode.EndEdit(false);
@@ -263,7 +258,7 @@ namespace VisionCore.Tests
             ThreeTools("链接流程");
             Ui.Run(() =>
             {
-                Tree("链接流程").SelectedNode = Tree("链接流程").Nodes[2];
+                Cthread.GetJobTree("链接流程").SelectedNode = Cthread.GetJobTree("链接流程").Nodes[2];
                 Cthread.FindJobByName("链接流程").SelectTool();
             });
             Assert.Equal(new[] { "链接流程/采集图像", "链接流程/采集图像_1" },
