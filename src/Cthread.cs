@@ -770,7 +770,7 @@ namespace ZenviNo
                         {
                             if (Project.Instance.curEngine.L_jobList[i].L_toolList[k].ModuleParam.ModuleName.Contains("数据出队"))
                             {
-                                Project.Instance.s_QueueDic.Remove(jobID.ToString() + "." + Project.Instance.curEngine.L_jobList[i].L_toolList[k].ModuleParam.ModuleName);
+                                Project.Instance.s_QueueDic.Remove(Project.Instance.curEngine.L_jobList[i].jobName + "." + Project.Instance.curEngine.L_jobList[i].L_toolList[k].ModuleParam.ModuleName);
                             }
                         }
                         Project.Instance.curEngine.L_jobList.RemoveAt(i);
@@ -1264,7 +1264,7 @@ namespace ZenviNo
                 {
                     if (L_toolList[i].ModuleParam.ModuleName == toolName)
                     {
-                        PluginsInfo pluginmsg = PluginSerice.s_PluginDic[toolName];
+                        PluginsInfo pluginmsg = PluginSerice.s_PluginDic[L_toolList[i].ModuleParam.PluginName];
                         UI_Single tmpFormShow = (UI_Single)pluginmsg.ModuleObjType.Assembly.CreateInstance(pluginmsg.ModuleSunFormType.FullName);
                         tmpFormShow.ModuleObjBase = L_toolList[i];
                         tmpFormShow.ShowDialog();
@@ -1590,6 +1590,7 @@ namespace ZenviNo
                 Stopwatch sw = new Stopwatch();
                 sw.Restart();
                 recordElapseTime = 0;
+                jobRunStatu = true;
                 foreach (ToolBase tool in L_toolList)
                 {
                     if (!tool.ModuleParam.IsUse) continue;
@@ -1618,13 +1619,14 @@ namespace ZenviNo
                         }
                     }
                     tool.Visionoperateindex = operaindex;
-                    //根据节点类型，调用其 核心处理方法
-                    jobRunStatu = tool.ExeModule();
+                    //根据节点类型，调用其 核心处理方法，任一工具失败则流程失败
+                    bool toolRunStatu = tool.ExeModule();
+                    jobRunStatu = jobRunStatu && toolRunStatu;
                     if (tool.ModuleParam.PluginName == "采集图像")
                     {
                         Solution.Show?.Invoke(operaindex, tool.HImage);
                     }
-                    if (jobRunStatu == false)
+                    if (toolRunStatu == false)
                     {
                         UI_Out.M_instance.OutputMsg("流程 [" + jobName + "] " + tool.ModuleParam.ModuleName + "运行失败", Color.Red);
                         outmes?.Invoke("流程 [" + jobName + "] " + tool.ModuleParam.ModuleName + "运行失败", Color.Red);
@@ -1681,25 +1683,36 @@ namespace ZenviNo
                     Stopwatch sw = new Stopwatch();
                     sw.Restart();
                     recordElapseTime = 0;
-                    foreach (ToolBase tool in L_toolList)
+                    jobRunStatu = true;
+                    try
                     {
-                        if (!tool.ModuleParam.IsUse) continue;
-                        //根据节点类型，调用其 核心处理方法
-                        jobRunStatu = tool.ExeModule();
-                        if (tool.ModuleParam.PluginName == "采集图像")
+                        foreach (ToolBase tool in L_toolList)
                         {
-                            Solution.CShow?.Invoke(jobName, tool.HImage);
+                            if (!tool.ModuleParam.IsUse) continue;
+                            //根据节点类型，调用其 核心处理方法，任一工具失败则流程失败
+                            bool toolRunStatu = tool.ExeModule();
+                            jobRunStatu = jobRunStatu && toolRunStatu;
+                            if (tool.ModuleParam.PluginName == "采集图像")
+                            {
+                                Solution.CShow?.Invoke(jobName, tool.HImage);
+                            }
+                            if (toolRunStatu == false)
+                            {
+                                UI_Out.M_instance.OutputMsg("流程 [" + jobName + "] " + tool.ModuleParam.ModuleName + "运行失败", Color.Red);
+                                outmes?.Invoke("流程 [" + jobName + "] " + tool.ModuleParam.ModuleName + "运行失败", Color.Red);
+                            }
+                            if (!m_ThreadStatus)
+                            {
+                                UI_Job.M_instance.btn_runLoop.Text = "连续运行";
+                                break;
+                            }
                         }
-                        if (jobRunStatu == false)
-                        {
-                            UI_Out.M_instance.OutputMsg("流程 [" + jobName + "] " + tool.ModuleParam.ModuleName + "运行失败", Color.Red);
-                            outmes?.Invoke("流程 [" + jobName + "] " + tool.ModuleParam.ModuleName + "运行失败", Color.Red);
-                        }
-                        if (!m_ThreadStatus)
-                        {
-                            UI_Job.M_instance.btn_runLoop.Text = "连续运行";
-                            break;
-                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        //工具异常时本次运行失败，线程继续等待下一次运行
+                        Log.SaveError(ex);
+                        jobRunStatu = false;
                     }
 
                     //若是运行一次，则在运行结束后结束
@@ -1898,7 +1911,8 @@ namespace ZenviNo
             try
             {
                 System.Threading.Thread.Sleep(20); //这里加个延时，防止白屏显示
-                GetJobTree(jobName).SelectedNode.Text = nodeTextBeforeEdit;
+                //节点只能在界面线程中修改
+                UI_Job.M_instance.Invoke(new Action(() => GetJobTree(jobName).SelectedNode.Text = nodeTextBeforeEdit));
             }
             catch (Exception e)
             {
@@ -1977,7 +1991,7 @@ namespace ZenviNo
                 //1 本树状节点 - 本树状节点
                 GetJobTree().ContextMenuStrip = rightClickMenu;
                 rightClickMenu.Items.Clear();
-                rightClickMenu.Items.Add(FindToolInfoByName(GetJobTree().SelectedNode.Text).ModuleParam.IsUse ? "禁用" : "启用");
+                rightClickMenu.Items.Add(FindToolInfoByName(GetJobTree().SelectedNode.Text)?.ModuleParam.IsUse != false ? "禁用" : "启用");
                 rightClickMenu.Items[0].Click += new EventHandler(EnableOrDisenableTool);
                 rightClickMenu.Items.Add("插入工具");
                 rightClickMenu.Items.Add("复制");
@@ -2160,12 +2174,12 @@ namespace ZenviNo
                         return L_toolList[i];
                     }
                 }
-                return L_toolList[0];
+                return null;
             }
             catch (Exception e)
             {
                 Log.SaveError(e);
-                return L_toolList[0];
+                return null;
             }
         }
 
@@ -2273,7 +2287,7 @@ namespace ZenviNo
                         UI_Tool.M_instance.AddTool("线线构建", null, GetJobTree(jobName).SelectedNode.Index);
                         break;
                     case ToolType.CreateLine:
-                        UI_Tool.M_instance.AddTool("模板匹配", null, GetJobTree(jobName).SelectedNode.Index);
+                        UI_Tool.M_instance.AddTool(toolInfoCopied.ModuleParam.PluginName, null, GetJobTree(jobName).SelectedNode.Index);
                         break;
                     case ToolType.SaveImage:
                         UI_Tool.M_instance.AddTool("存储图像", null, GetJobTree(jobName).SelectedNode.Index);
@@ -2625,12 +2639,10 @@ namespace ZenviNo
                     if (saveFileDialog.ShowDialog() == DialogResult.OK)
                     {
                         IFormatter formatter = new BinaryFormatter();
-                        //创建写入文件
-                        Stream stream = new FileStream(saveFileDialog.FileName, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None);
-                        //保存序列化的对象值（流程）到该文件中
-                        formatter.Serialize(stream, Project.Instance.curEngine.FindJobByName(jobName));
-                        //关闭流
-                        stream.Close();
+                        //创建写入文件，关闭流
+                        using (Stream stream = new FileStream(saveFileDialog.FileName, FileMode.Create, FileAccess.Write, FileShare.None))
+                            //保存序列化的对象值（流程）到该文件中
+                            formatter.Serialize(stream, Project.Instance.curEngine.FindJobByName(jobName));
                         UI_Out.M_instance.OutputMsg("流程导出成功", Color.Green);
                     }
                 }
@@ -2657,16 +2669,16 @@ namespace ZenviNo
                     UI_Out.M_instance.OutputMsg("\r\n流程文件不存在", Color.Red);
                     return null;
                 }
-                IFormatter formatter = new BinaryFormatter();
-                Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None);
-                Cthread job = (Cthread)formatter.Deserialize(stream);
-                stream.Close();
+                IFormatter formatter = new BinaryFormatter { Binder = new ProjectBinder() };
+                Cthread job;
+                using (Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None))
+                    job = (Cthread)formatter.Deserialize(stream);
                 foreach (TabPage tp in UI_Job.M_instance.tbc_jobs.TabPages)
                 {
                     if (tp.Text == job.jobName)
                     {
                         UI_Out.M_instance.OutputMsg("\r\n已经存在与此流程名相同的流程，请勿重复添加", Color.Red);
-                        return new Cthread();
+                        return null;
                     }
                 }
                 job.m_ThreadStatus = false;
@@ -2722,7 +2734,7 @@ namespace ZenviNo
                     if (tp.Text == job.jobName)
                     {
                         UI_Out.M_instance.OutputMsg("\r\n已经存在与此流程名相同的流程，请勿重复添加", Color.Red);
-                        return new Cthread();
+                        return null;
                     }
                 }
 

@@ -117,9 +117,8 @@ namespace ZenviNo
                     }
                 }
                 IFormatter formatter = new BinaryFormatter();
-                Stream stream = new FileStream(string.Format(Configuration.Systempath + @"\KinTai\Vision\Config\Project\Vision\{0}.pjt", Instance.configuration.ProgramTitle), FileMode.OpenOrCreate, FileAccess.Write, FileShare.Delete);
-                formatter.Serialize(stream, Instance);
-                stream.Close();
+                using (Stream stream = new FileStream(string.Format(Configuration.Systempath + @"\KinTai\Vision\Config\Project\Vision\{0}.pjt", Instance.configuration.ProgramTitle), FileMode.Create, FileAccess.Write, FileShare.Delete))
+                    formatter.Serialize(stream, Instance);
                 UI_Out.M_instance.OutputMsg("保存项目成功", System.Drawing.Color.Black);
             }
             catch (Exception ef)
@@ -150,9 +149,8 @@ namespace ZenviNo
                     if (sfd.ShowDialog() == DialogResult.OK)
                     {
                         IFormatter formatter = new BinaryFormatter();
-                        Stream stream = new FileStream(sfd.FileName, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None);
-                        formatter.Serialize(stream, Instance);
-                        stream.Close();
+                        using (Stream stream = new FileStream(sfd.FileName, FileMode.Create, FileAccess.Write, FileShare.None))
+                            formatter.Serialize(stream, Instance);
                         UI_Out.M_instance.OutputMsg("项目导出成功", System.Drawing.Color.Black);
                     }
                 }
@@ -179,10 +177,9 @@ namespace ZenviNo
                 ofd.Filter = "项目文件(*.pjt)|*.pjt";
                 if (ofd.ShowDialog() == DialogResult.OK)
                 {
-                    IFormatter formatter = new BinaryFormatter();
-                    Stream stream = new FileStream(ofd.FileName, FileMode.Open, FileAccess.Read, FileShare.None);
-                    Instance = (Project)formatter.Deserialize(stream);
-                    stream.Close();
+                    IFormatter formatter = new BinaryFormatter { Binder = new ProjectBinder() };
+                    using (Stream stream = new FileStream(ofd.FileName, FileMode.Open, FileAccess.Read, FileShare.None))
+                        Instance = (Project)formatter.Deserialize(stream);
                     if (Instance.L_engineList.Count > 0)
                     {
                         Instance.curEngine = Instance.L_engineList[0];
@@ -531,10 +528,9 @@ namespace ZenviNo
             {
                 Cthread cthread = new Cthread();
                 loadProject = true;
-                IFormatter formatter = new BinaryFormatter();
-                Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None);
-                Instance = (Project)formatter.Deserialize(stream);
-                stream.Close();
+                IFormatter formatter = new BinaryFormatter { Binder = new ProjectBinder() };
+                using (Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None))
+                    Instance = (Project)formatter.Deserialize(stream);
                 if (Instance.L_engineList.Count > 0)
                 {
                     UI_Job.M_instance.tbc_jobs.TabPages.Clear();
@@ -599,8 +595,9 @@ namespace ZenviNo
                 }
                 return result;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log.SaveError(ex);
                 return null;
             }
 

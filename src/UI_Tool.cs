@@ -472,7 +472,7 @@ namespace ZenviNo
                         strNewToolName = Cthread.FindJobByName(strSchemeName).GetNewToolName("延时工具");
                         iKTool.ModuleParam.ModuleName = strNewToolName;
                         iKTool.jobName = strSchemeName;
-                        iKTool.ModuleParam.tooltype = ToolType.HalconEn;
+                        iKTool.ModuleParam.tooltype = ToolType.Delytime;
                         if (strNewToolName == "TooMuch") return;
                         if (toolInfo == null) { }
                         else
@@ -1115,13 +1115,13 @@ namespace ZenviNo
                         iKTool.ModuleParam.tooltype = ToolType.Cycle;
                         if (strNewToolName == "TooMuch") return;
                         // Both tools are appended when appending, so in L_toolList the end marker
-                        // always directly follows its loop tool. In the tree only the loop node is
-                        // added.
+                        // always directly follows its loop tool, and the tree gets both nodes too.
                         if (insertPos == -1)
                         {
                             Cthread.FindJobByName(strSchemeName).L_toolList.Add(iKTool);
                             Cthread.FindJobByName(strSchemeName).L_toolList.Add(iKTool1);
                             newNode = Cthread.GetJobTree(strSchemeName).Nodes.Add("", toolType, 24, 24);
+                            newNode = Cthread.GetJobTree(strSchemeName).Nodes.Add("", _ModuleName, 0, 0);
                         }
                         else
                         {
@@ -1138,9 +1138,8 @@ namespace ZenviNo
                             newNode = Cthread.GetJobTree(strSchemeName).Nodes.Insert(insertPos, "", strNewToolName, 24, 24);
 
 
-                            // StackModuleNodes is a local created empty at the top of the method.
-                            // After this push Count is 1, and Peek returns the node just pushed.
-                            StackModuleNodes.Push(newModuleNode);
+                            // StackModuleNodes is a local created empty at the top of the method,
+                            // so the parent is looked up before the new node is pushed.
                             if (StackModuleNodes.Count > 0)
                             {
                                 newModuleNode.Hierarchy = StackModuleNodes.Count;
@@ -1154,6 +1153,7 @@ namespace ZenviNo
                                 newModuleNode.ParentModuleNode = null;
                                 m_TreeSoureList.Add(newModuleNode);
                             }
+                            StackModuleNodes.Push(newModuleNode);
 
                             // The end-marker node sits right after the loop node and uses image
                             // index 0, not 24. newNode is reassigned here, so the node selected

@@ -158,6 +158,18 @@ namespace VisionCore.Tests
             Ui.Run(() => Ui.Menu("导入流程"));
             Assert.Contains("已经存在与此流程名相同的流程", Ui.Output().Last().SubItems[1].Text);
             Assert.Single(Ui.Get(() => Project.Instance.curEngine.L_jobList));
+            // A job file holding a type from outside the program and its plug-ins is refused.
+            Ui.Run(() => Cthread.FindJobByName("导出流程").AddOutPutParam("采集图像", "外来", "Foreign", new Foreign()));
+            file = Path.Combine(Ui.Root, "外来.job");
+            Ui.FileDialog(file);
+            Ui.Run(() => Ui.Menu("导出流程"));
+            Ui.Answer<UI_ConfirmBox>(f => f.btn_yes.PerformClick());
+            Ui.Run(() => Ui.ClickTool("删除流程"));
+            Foreign.Made = 0;
+            Ui.FileDialog(file);
+            Ui.Run(() => Ui.Menu("导入流程"));
+            Assert.Equal(0, Foreign.Made);
+            Assert.Empty(Tabs());
         }
 
         [Fact]
@@ -195,6 +207,30 @@ namespace VisionCore.Tests
             Assert.Equal(new[] { "方案1", "第二方案" }, Ui.Get(() => UI_EnginManager.Instance.cbx_engineList.Items.Cast<string>().ToArray()));
             Assert.Equal(new[] { "项目流程" }, Tabs());
             Assert.Contains("运行成功", Ui.RunOnce("项目流程").SubItems[1].Text);
+            // A project file holding a type from outside the program and its plug-ins is refused.
+            Ui.Run(() => Cthread.FindJobByName("项目流程").AddOutPutParam("采集图像", "外来", "Foreign", new Foreign()));
+            file = Path.Combine(Ui.Root, "外来.pjt");
+            Ui.FileDialog(file);
+            Ui.Run(() => Ui.Menu("导出项目"));
+            Ui.Fresh();
+            Foreign.Made = 0;
+            Ui.FileDialog(file);
+            Ui.Run(() => Ui.Menu("导入项目"));
+            Assert.Equal(0, Foreign.Made);
+            Assert.Empty(Ui.Get(() => Project.Instance.L_engineList));
+        }
+
+        /// <summary> A type from outside the program and its plug-ins; counts how often a file makes one. </summary>
+        [Serializable]
+        public class Foreign
+        {
+            public static int Made;
+
+            [System.Runtime.Serialization.OnDeserialized]
+            private void Done(System.Runtime.Serialization.StreamingContext context)
+            {
+                Made++;
+            }
         }
 
         [Fact]

@@ -186,6 +186,28 @@ namespace VisionCore.Tests
             int before = Ui.Output().Count;
             Assert.Contains("运行失败", Ui.RunOnce("出错流程").SubItems[1].Text);
             Ui.WaitFor(() => UI_Out.M_instance.lvw_out.Items.Cast<ListViewItem>().Skip(before).Any(i => i.SubItems[1].Text.StartsWith("流程 [备用流程] 运行成功")));
+            // A failed tool before a good last one still fails the job, in both run paths.
+            CamerPluginTests.SetSource("出错流程", "rbt_file", Ui.Image("t.png", 16, 8));
+            Ui.Run(() => Ui.DropCamer("出错流程", tree => new Point(tree.Nodes[0].Bounds.X + 5, tree.Nodes[0].Bounds.Y)));
+            Assert.Equal(new[] { "采集图像_1", "采集图像" }, Order("出错流程"));
+            before = Ui.Output().Count;
+            Assert.Contains("运行失败", Ui.RunOnce("出错流程").SubItems[1].Text);
+            Ui.WaitFor(() => UI_Out.M_instance.lvw_out.Items.Cast<ListViewItem>().Skip(before).Any(i => i.SubItems[1].Text.StartsWith("流程 [备用流程] 运行成功")));
+            Ui.Get(() => Cthread.FindJobByName("出错流程")).Run(0, ImageSourceMode.FromFile);
+            Assert.Contains("运行失败", Ui.Output().Last(i => i.SubItems[1].Text.StartsWith("流程 [出错流程] 运行")).SubItems[1].Text);
+            // A tool that throws fails the run, and the job still runs the next time.
+            Ui.Run(() => Cthread.FindJobByName("出错流程").L_toolList.Insert(0, new ThrowingTool()));
+            Assert.Contains("运行失败", Ui.RunOnce("出错流程").SubItems[1].Text);
+            Assert.Contains("运行失败", Ui.RunOnce("出错流程").SubItems[1].Text);
+        }
+
+        [Serializable]
+        private class ThrowingTool : ToolBase
+        {
+            public override bool ExeModule()
+            {
+                throw new InvalidOperationException("工具出错");
+            }
         }
 
         [Fact]
